@@ -1,0 +1,73 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+using System.IO;
+using System.Text;
+
+namespace NameValueLib.DAL
+{
+    public class NameValueSerializer
+    {
+        /// <summary>
+        /// XmlSerializer to xml
+        /// </summary>
+        public static string SerializeObject(object obj)
+        {
+            // Null input yields an empty string, which DeserializeObject turns back into null.
+            if (obj == null)
+                return string.Empty;
+
+            string XMLString = null;
+
+            //Utility method to serialize our instance into an xml string
+            MemoryStream memoryStream = new MemoryStream();
+            XmlSerializer x = new XmlSerializer(obj.GetType());
+
+            // Writes UTF-8, so the bytes are decoded back with UTF-8 below.
+            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
+
+            x.Serialize(xmlTextWriter, obj);
+            memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
+            // The UTF8Encoding used there keeps the byte-order mark bytes as a leading character;
+            // Trim removes it along with surrounding whitespace.
+            XMLString = UTF8ByteArrayToString(memoryStream.ToArray());
+            return XMLString.Trim();
+        }
+
+        /// <summary>
+        /// xml to Object
+        /// </summary>
+        public static object DeserializeObject(Type objType, string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+                return null;
+
+            XmlSerializer ser = new XmlSerializer(objType);
+
+            XmlTextReader reader = new XmlTextReader(new StringReader(xml));
+            // Rejects any DOCTYPE in the loaded file instead of processing it.
+            reader.DtdProcessing = DtdProcessing.Prohibit;
+            return ser.Deserialize(reader);
+        }
+
+        /// <summary>
+        /// UTF8ByteArrayToString 
+        /// </summary>
+        public static string UTF8ByteArrayToString(Byte[] characters)
+        {
+            UTF8Encoding encoding = new UTF8Encoding();
+            string constructedString = encoding.GetString(characters);
+            return (constructedString);
+        }
+
+        /// <summary>
+        /// StringToUTF8ByteArray
+        /// </summary>
+        public static Byte[] StringToUTF8ByteArray(string pXmlString)
+        {
+            UTF8Encoding encoding = new UTF8Encoding();
+            Byte[] byteArray = encoding.GetBytes(pXmlString);
+            return byteArray;
+        }
+    }
+}
