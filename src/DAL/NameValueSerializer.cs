@@ -23,13 +23,13 @@ namespace NameValueLib.DAL
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializer x = new XmlSerializer(obj.GetType());
 
-            // Writes UTF-8, so the bytes are decoded back with UTF-8 below.
-            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
+            // Writes UTF-8 without a byte-order mark, so the bytes are decoded back with UTF-8 below
+            // and the text starts with the XML declaration.
+            XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
 
             x.Serialize(xmlTextWriter, obj);
             memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-            // The UTF8Encoding used there keeps the byte-order mark bytes as a leading character;
-            // Trim removes it along with surrounding whitespace.
+            // Trim removes any surrounding whitespace.
             XMLString = UTF8ByteArrayToString(memoryStream.ToArray());
             return XMLString.Trim();
         }

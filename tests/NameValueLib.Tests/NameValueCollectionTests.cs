@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NameValueLib.BLL;
+using NameValueLib.DAL;
 using Xunit;
 
 namespace NameValueLib.Tests
@@ -80,6 +81,21 @@ namespace NameValueLib.Tests
             Assert.Equal(new[] { "c 3", "a 2", "b 1" }, Pairs(collection));
             collection.SortByName();
             Assert.Equal(new[] { "a 2", "b 1", "c 3" }, Pairs(collection));
+        }
+
+        [Fact]
+        public void GetXMLIsTextThatDeserializesBack()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("Color=Red");
+            collection.Add("Size:72", ":");
+            string xml = collection.GetXML();
+
+            Assert.StartsWith("<?xml", xml, StringComparison.Ordinal);
+            Assert.Equal(new[] { "Color Red", "Size 72" },
+                Pairs((NameValueCollection)NameValueSerializer.DeserializeObject(typeof(NameValueCollection), xml)));
+            Assert.Equal("", NameValueSerializer.SerializeObject(null));
+            Assert.Null(NameValueSerializer.DeserializeObject(typeof(NameValueCollection), ""));
         }
 
         [Fact]
