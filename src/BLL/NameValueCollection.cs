@@ -89,8 +89,8 @@ namespace NameValueLib.BLL
         {
             if (nameValuePairs == null)
                 throw new NameValueException("name Value Pairs are required for removal");
-            // Goes through the notifying Remove, so each pair raises RemoveNameValuePair,
-            // including pairs that were not in the list.
+            // Goes through the notifying Remove, so each pair that was in the list raises
+            // RemoveNameValuePair.
             Array.ForEach(nameValuePairs, n => this.Remove(n));
         }
 
@@ -111,10 +111,8 @@ namespace NameValueLib.BLL
         /// <param name="nameValuePair"></param>
         public new void Remove(NameValuePair nameValuePair)
         {
-            // The event fires even when the pair was not found, because the result of base.Remove
-            // is not checked.
-            base.Remove(nameValuePair);
-            if (RemoveNameValuePair != null)
+            // The event fires only when the pair was found and removed.
+            if (base.Remove(nameValuePair) && RemoveNameValuePair != null)
                 RemoveNameValuePair(this, nameValuePair);
         }
         /// <summary>
