@@ -17,8 +17,6 @@ namespace NameValueLib.DAL
             if (obj == null)
                 return string.Empty;
 
-            string XMLString = null;
-
             //Utility method to serialize our instance into an xml string
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializer x = new XmlSerializer(obj.GetType());
@@ -28,10 +26,8 @@ namespace NameValueLib.DAL
             XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
 
             x.Serialize(xmlTextWriter, obj);
-            memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
             // Trim removes any surrounding whitespace.
-            XMLString = UTF8ByteArrayToString(memoryStream.ToArray());
-            return XMLString.Trim();
+            return UTF8ByteArrayToString(memoryStream.ToArray()).Trim();
         }
 
         /// <summary>
@@ -56,8 +52,7 @@ namespace NameValueLib.DAL
         public static string UTF8ByteArrayToString(Byte[] characters)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            string constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         /// <summary>
@@ -66,8 +61,7 @@ namespace NameValueLib.DAL
         public static Byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
     }
 }
