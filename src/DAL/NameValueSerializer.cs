@@ -19,13 +19,13 @@ namespace NameValueLib.DAL
 
             //Utility method to serialize our instance into an xml string
             MemoryStream memoryStream = new MemoryStream();
-            XmlSerializer x = new XmlSerializer(obj.GetType());
+            XmlSerializer serializer = new XmlSerializer(obj.GetType());
 
             // Writes UTF-8 without a byte-order mark, so the bytes are decoded back with UTF-8 below
             // and the text starts with the XML declaration.
             XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
 
-            x.Serialize(xmlTextWriter, obj);
+            serializer.Serialize(xmlTextWriter, obj);
             // Trim removes any surrounding whitespace.
             return UTF8ByteArrayToString(memoryStream.ToArray()).Trim();
         }
