@@ -48,8 +48,8 @@ namespace NameValueLib.BLL
             // or value through.
             if (string.IsNullOrEmpty(Name))
                 error = "Input for validation is required.";
-            // Runs even when the empty-input message was already set, so an empty name gets both
-            // messages joined together; null skips the pattern check.
+            // Runs even when the empty-input message was already set, so under a pattern that
+            // rejects empty text an empty name gets both messages; null skips the pattern check.
             if (Name != null && !Regex.IsMatch(Name, _regEx))
                 error += ErrorMessage;
 
